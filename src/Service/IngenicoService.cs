@@ -1011,11 +1011,11 @@ namespace HizliSatisIngenicoApi.Service
                     var VatResult = SalesVoucher(item);
                     if (!VatResult.Success)
                     {
-                        // This test matches the error description text. On the first
+                        // This test matches the hex error code. On the first
                         // pairing-required failure Start re-pairs, the foreach is left, and the
                         // do-while sells every line again from the first. A second such failure is
                         // returned to the caller.
-                        if (VatResult.ErrorMessage.Contains("DLL_RETCODE_PAIRING_REQUIRED") && tryAgain == 0)
+                        if (VatResult.ErrorCode == ((uint)ErrorValues.DLL_RETCODE_PAIRING_REQUIRED).ToString("X4") && tryAgain == 0)
                         {
                             tryAgain = tryAgain + 1;
                             Start();
@@ -1083,7 +1083,7 @@ namespace HizliSatisIngenicoApi.Service
         /// </summary>
         public MethodResult<bool> SendInvoice(ReceiptInvoiceDto receipt)
         {
-            // A failure whose description contains the pairing-required text triggers one Start
+            // A failure whose error code is the pairing-required code triggers one Start
             // and one full retry of SellingInvoice. Any other failure, or a second pairing
             // failure, is returned.
             int tryAgain = 0;
@@ -1094,7 +1094,7 @@ namespace HizliSatisIngenicoApi.Service
                 {
                     break;
                 }
-                if (sellingInvoiceResult.ErrorMessage.Contains("DLL_RETCODE_PAIRING_REQUIRED") && tryAgain == 0)
+                if (sellingInvoiceResult.ErrorCode == ((uint)ErrorValues.DLL_RETCODE_PAIRING_REQUIRED).ToString("X4") && tryAgain == 0)
                 {
                     tryAgain = tryAgain + 1;
                     Start();

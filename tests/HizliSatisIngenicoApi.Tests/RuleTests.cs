@@ -1,6 +1,6 @@
 /*
- * The rules the jobs rest on: SendVoucher's closing adjustment, HandleErrorCode's result for a
- * refused call, and CustomerAdvance's own checks.
+ * The rules the jobs rest on: the re-pairing retry, SendVoucher's closing adjustment, HandleErrorCode's
+ * result for a refused call, and CustomerAdvance's own checks.
  */
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -13,6 +13,18 @@ public class RuleTests : RegisterTest
 {
     public RuleTests(WebApplicationFactory<Program> factory) : base(factory)
     {
+    }
+
+    [Fact]
+    public async Task SendVoucher_PairsAndSellsWhenTheProgramIsJustStarted()
+    {
+        using var justStarted = new WebApplicationFactory<Program>();
+
+        Assert.True(Success(await Post("SendVoucher", TwoLines, justStarted.CreateClient())));
+
+        Assert.Contains("ELMA 2 x 10.00", Printed);
+        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        Assert.True(Success(await GetTicket()));
     }
 
     [Fact]
