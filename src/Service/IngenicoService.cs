@@ -1032,7 +1032,7 @@ namespace HizliSatisIngenicoApi.Service
                         var artisAzaltmaSonuc = ProductAmountDecrease(m_no, Convert.ToInt32(item.DiscountAmount * 100m), VoucherDescription);
                         if (!artisAzaltmaSonuc.Success)
                         {
-                            return VatResult;
+                            return artisAzaltmaSonuc;
                         }
                     }
                     m_no = (ushort)(m_no + 1);

@@ -1,6 +1,6 @@
 /*
- * The rules the jobs rest on: the re-pairing retry, SendVoucher's closing adjustment, HandleErrorCode's
- * result for a refused call, and CustomerAdvance's own checks.
+ * The rules the jobs rest on: the re-pairing retry, SendVoucher's closing adjustment and refused
+ * discount, HandleErrorCode's result for a refused call, and CustomerAdvance's own checks.
  */
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -43,6 +43,18 @@ public class RuleTests : RegisterTest
         Assert.Matches(@"İndirim +-0\.05", Printed);
         await Post("SendPayment", Payment(0, 9.95m));
         Assert.False(Success(await GetTicket()));
+    }
+
+    [Fact]
+    public async Task SendVoucher_ReturnsTheRefusedDiscount()
+    {
+        var tooMuch = new { lines = new[] { Line("ELMA", 10m, 1, 15m), Line("PEYNIR", 25m, 1) } };
+
+        JsonElement result = await Post("SendVoucher", tooMuch);
+
+        Assert.False(Success(result));
+        Assert.Equal("GMP3 Uygun olmayan İndirim", Message(result));
+        Assert.DoesNotContain("PEYNIR", Printed);
     }
 
     [Fact]
