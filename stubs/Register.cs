@@ -80,7 +80,8 @@ internal static class Register
     /// </summary>
     public static uint Check(uint hInt, ulong? hTrx = null)
     {
-        if (Known(hInt) != 0) return Known(hInt);
+        uint ret = Known(hInt);
+        if (ret != 0) return ret;
         if (!Paired.Contains(hInt)) return (uint)ErrorValues.DLL_RETCODE_PAIRING_REQUIRED;
         if (hTrx != null && (Open == null || Open.Handle != hTrx)) return (uint)ErrorValues.APP_ERR_GMP3_INVALID_HANDLE;
         return 0;

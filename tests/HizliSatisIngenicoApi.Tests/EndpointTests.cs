@@ -40,8 +40,7 @@ public class EndpointTests : RegisterTest
     {
         Assert.True(Success(await Post("SendVoucher", TwoLines)));
 
-        Assert.Contains("ELMA 2 x 10.00", Printed);
-        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        AssertTwoLinesPrinted();
         Assert.Matches(@"İndirim +-2\.00", Printed);
         Assert.True(Success(await GetTicket()));
     }
@@ -54,8 +53,7 @@ public class EndpointTests : RegisterTest
         Assert.Contains("TInvoice", Printed);
         Assert.Contains("FATURA NO: A000123", Printed);
         Assert.Contains("TCKN/VKN: 12345678901", Printed);
-        Assert.Contains("ELMA 2 x 10.00", Printed);
-        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        AssertTwoLinesPrinted();
     }
 
     [Fact]
@@ -64,8 +62,7 @@ public class EndpointTests : RegisterTest
         Assert.True(Success(await Post("SendMealVoucher", TwoLines)));
 
         Assert.Contains("TYemekceki", Printed);
-        Assert.Contains("ELMA 2 x 10.00", Printed);
-        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        AssertTwoLinesPrinted();
     }
 
     [Fact]
@@ -76,8 +73,7 @@ public class EndpointTests : RegisterTest
         Assert.Contains("TYemekceki", Printed);
         Assert.DoesNotContain("TInvoice", Printed);
         Assert.Contains("FATURA NO: A000123", Printed);
-        Assert.Contains("ELMA 2 x 10.00", Printed);
-        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        AssertTwoLinesPrinted();
     }
 
     [Fact]

@@ -66,6 +66,13 @@ public abstract class RegisterTest : IAsyncLifetime
         return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
     }
 
+    /// <summary> The register printed both lines of TwoLines. </summary>
+    protected void AssertTwoLinesPrinted()
+    {
+        Assert.Contains("ELMA 2 x 10.00", Printed);
+        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+    }
+
     protected static bool Success(JsonElement result) => result.GetProperty("success").GetBoolean();
 
     protected static string Message(JsonElement result) => result.GetProperty("errorMessage").GetString();

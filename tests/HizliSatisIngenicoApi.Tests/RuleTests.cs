@@ -22,8 +22,7 @@ public class RuleTests : RegisterTest
 
         Assert.True(Success(await Post("SendVoucher", TwoLines, justStarted.CreateClient())));
 
-        Assert.Contains("ELMA 2 x 10.00", Printed);
-        Assert.Contains("PEYNIR 1 x 25.00", Printed);
+        AssertTwoLinesPrinted();
         Assert.True(Success(await GetTicket()));
     }
 
