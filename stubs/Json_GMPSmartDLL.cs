@@ -24,12 +24,14 @@ public static class Json_GMPSmartDLL
 
     public static uint FP3_GetTicket(uint hInt, ulong hTrx, ref ST_TICKET ticket, uint timeout)
     {
-        return Register.Fill(hInt, hTrx, ref ticket);
+        uint ret = Register.Check(hInt, hTrx);
+        return ret != 0 ? ret : Register.Fill(ref ticket);
     }
 
     public static uint FP3_Pretotal(uint hInt, ulong hTrx, ref ST_TICKET ticket, uint timeout)
     {
-        return Register.Fill(hInt, hTrx, ref ticket);
+        uint ret = Register.Check(hInt, hTrx);
+        return ret != 0 ? ret : Register.Fill(ref ticket);
     }
 
     /// <summary> Sells one line: amount x count / 10^countPrecition, rounded to the cent. </summary>
@@ -46,7 +48,7 @@ public static class Json_GMPSmartDLL
         long total = (long)Math.Round(item.amount * quantity, MidpointRounding.AwayFromZero);
         Register.Open.Lines.Add(total);
         Register.Print(FormattableString.Invariant($"{item.name} {quantity} x {Register.Money(item.amount)}"), Register.Money(total));
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_Plus(uint hInt, ulong hTrx, int amount, string message, ref ST_TICKET ticket, ushort itemNo, uint timeout)
@@ -90,7 +92,7 @@ public static class Json_GMPSmartDLL
         if (wholeTicket) open.Adjustment += sign * applied;
         else open.Lines[itemNo] += sign * applied;
         Register.Print("  " + message, Register.Money(sign * applied));
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_SetInvoice(uint hInt, ulong hTrx, ref ST_INVIOCE_INFO invoice, ref ST_TICKET ticket, uint timeout)
@@ -100,7 +102,7 @@ public static class Json_GMPSmartDLL
 
         Register.Open.Invoice = invoice;
         if (Register.Open.HeaderPrinted) Register.PrintInvoice(Register.Open);
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint Json_FP3_CustomerAvans(uint hInt, ulong hTrx, int amount, ref ST_TICKET ticket,
@@ -112,7 +114,7 @@ public static class Json_GMPSmartDLL
         Register.Open.KasaAvansAmount = (uint)amount;
         Register.Open.Customer = $"{customerName} VKN: {customerVkn}";
         Register.Print("KASA AVANS", Register.Money(amount));
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_Payment(uint hInt, ulong hTrx, ref ST_PAYMENT_REQUEST request, ref ST_TICKET ticket, uint timeout)
@@ -132,7 +134,7 @@ public static class Json_GMPSmartDLL
             payAmount = request.payAmount,
             bankBkmId = bankBkmId
         });
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_VoidPayment(uint hInt, ulong hTrx, ushort index, ref ST_TICKET ticket, uint timeout)
@@ -142,7 +144,7 @@ public static class Json_GMPSmartDLL
 
         if (index >= Register.Open.Payments.Count) return (uint)ErrorValues.APP_ERR_GMP3_PAYMENT_CAN_NOT_VOID;
         Register.Open.Payments.RemoveAt(index);
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_VoidAll(uint hInt, ulong hTrx, ref ST_TICKET ticket, uint timeout)
@@ -152,7 +154,7 @@ public static class Json_GMPSmartDLL
 
         Register.Open.Voided = true;
         Register.Print("*** FİŞ İPTAL ***");
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_PrintUserMessage(uint hInt, ulong hTrx, ref ST_USER_MESSAGE[] messages, ushort count, ref ST_TICKET ticket, uint timeout)
@@ -162,7 +164,7 @@ public static class Json_GMPSmartDLL
 
         foreach (var message in messages.Take(count))
             Register.Print(message.message);
-        return Register.Fill(hInt, hTrx, ref ticket);
+        return Register.Fill(ref ticket);
     }
 
     public static uint FP3_GetDepartments_Ex(uint hInt, byte index, ref int total, ref int received, ref ST_DEPARTMENT[] departments, ushort max)

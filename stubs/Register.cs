@@ -87,12 +87,12 @@ internal static class Register
         return 0;
     }
 
-    /// <summary> Writes the open ticket as it stands (type, totals, payments) into the caller's structure. </summary>
-    public static uint Fill(uint hInt, ulong hTrx, ref ST_TICKET ticket)
+    /// <summary>
+    /// Writes the open ticket as it stands (type, totals, payments) into the caller's structure;
+    /// the caller has checked its handle.
+    /// </summary>
+    public static uint Fill(ref ST_TICKET ticket)
     {
-        uint ret = Check(hInt, hTrx);
-        if (ret != 0) return ret;
-
         ticket.ticketType = (byte)Open.Type;
         ticket.TotalReceiptAmount = Open.Total;
         ticket.KasaAvansAmount = Open.KasaAvansAmount;
