@@ -516,16 +516,16 @@ namespace HizliSatisIngenicoApi.Service
 
             result.ResultValue = new List<ReceiptDepartmentDto>();
 
-            // DepartmentNo is the 1-based position in the array. Price and Limit use integer
-            // division by 100, so a stored 1250 becomes 12 and the cents are dropped.
+            // DepartmentNo is the 1-based position in the array. Price and Limit are divided by
+            // 100 as decimals, so a stored 1250 becomes 12.5 and the cents are kept.
             for (int j = 0; j < stDepartments.Length; j++)
             {
                 result.ResultValue.Add(new ReceiptDepartmentDto
                 {
                     DepartmentNo = j + 1,
                     DepartmentName = stDepartments[j].szDeptName,
-                    Price = stDepartments[j].u64Price / 100,
-                    Limit = stDepartments[j].u64Limit / 100,
+                    Price = stDepartments[j].u64Price / 100m,
+                    Limit = stDepartments[j].u64Limit / 100m,
                     VatNo = stDepartments[j].u8TaxIndex
                 });
             }

@@ -183,15 +183,15 @@ public class EndpointTests : RegisterTest
     [Fact]
     public async Task SetTaxDepartments_ChangesWhatGetTaxDepartmentsListsNext()
     {
-        var department = new { departmentNo = 3, departmentName = "MEYVE", vatNo = 1, price = 12.50m, limit = 100m };
+        var department = new { departmentNo = 3, departmentName = "MEYVE", vatNo = 1, price = 12.50m, limit = 1000.75m };
 
         Assert.True(Success(await Post("SetTaxDepartments", new[] { department })));
 
         JsonElement third = (await Post("GetTaxDepartments")).GetProperty("resultValue")[2];
         Assert.Equal("MEYVE", third.GetProperty("departmentName").GetString());
         Assert.Equal(1, third.GetProperty("vatNo").GetInt32());
-        Assert.Equal(12m, third.GetProperty("price").GetDecimal());
-        Assert.Equal(100m, third.GetProperty("limit").GetDecimal());
+        Assert.Equal(12.50m, third.GetProperty("price").GetDecimal());
+        Assert.Equal(1000.75m, third.GetProperty("limit").GetDecimal());
     }
 
     [Fact]
