@@ -30,8 +30,7 @@ public static class Json_GMPSmartDLL
 
     public static uint FP3_Pretotal(uint hInt, ulong hTrx, ref ST_TICKET ticket, uint timeout)
     {
-        uint ret = Register.Check(hInt, hTrx);
-        return ret != 0 ? ret : Register.Fill(ref ticket);
+        return FP3_GetTicket(hInt, hTrx, ref ticket, timeout);
     }
 
     /// <summary> Sells one line: amount x count / 10^countPrecition, rounded to the cent. </summary>
