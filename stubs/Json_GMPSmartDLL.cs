@@ -166,9 +166,10 @@ public static class Json_GMPSmartDLL
         return Register.Fill(ref ticket);
     }
 
+    /// <summary> Sends at most 8 departments a call, so a reader asks again from where it stopped. </summary>
     public static uint FP3_GetDepartments_Ex(uint hInt, byte index, ref int total, ref int received, ref ST_DEPARTMENT[] departments, ushort max)
     {
-        return Register.Read(hInt, Register.Departments, index, ref total, ref received, departments, max);
+        return Register.Read(hInt, Register.Departments, index, ref total, ref received, departments, Math.Min(max, (ushort)8));
     }
 
     public static uint FP3_GetTaxRates_Ex(uint hInt, byte index, ref int total, ref int received, ref ST_TAX_RATE[] taxRates, ushort max)

@@ -46,6 +46,8 @@ namespace HizliSatisIngenicoApi.Service
         private ST_GMP_PAIR_RESP pairingResp;
         /// <summary> TSM signature </summary>
         private byte[] TsmSign = null;
+        /// <summary> Commands framed and queued by AddIntoCommandBatch, oldest first </summary>
+        public List<byte[]> CommandBatch = new List<byte[]>();
 
 
         /// <summary>
@@ -139,7 +141,7 @@ namespace HizliSatisIngenicoApi.Service
                 int len = 0;
                 // The returned length tells AddIntoCommandBatch how many bytes of the buffer make
                 // up the command.
-                len = GMPSmartDLL.prepare_VoidPayment(dataBuffer, len, 0);
+                len = GMPSmartDLL.prepare_VoidPayment(dataBuffer, dataBuffer.Length, index);
 
                 AddIntoCommandBatch("prepare_VoidPayment", PrepareLoadCommand, dataBuffer, len);
 
@@ -306,8 +308,9 @@ namespace HizliSatisIngenicoApi.Service
             Buffer.BlockCopy(bLen, 0, sendBuffer, 4, 2);
 
             // The payload goes directly after the 6-byte header. bufferLen must not be larger than
-            // buffer.Length.
+            // buffer.Length. The framed command is then queued.
             Buffer.BlockCopy(buffer, 0, sendBuffer, 6, bufferLen);
+            CommandBatch.Add(sendBuffer);
         }
 
         /// <summary>
@@ -923,7 +926,8 @@ namespace HizliSatisIngenicoApi.Service
                     }
                     break;
                 // For card and award payments, error code 0x826 makes the code read the bank and
-                // application error messages from the last payment entry on the ticket.
+                // application error messages from the last payment entry on the ticket, and they
+                // are added to the returned message.
                 case 0x826:
                     if (stTicket.totalNumberOfPayments != 0)
                     {
@@ -937,7 +941,9 @@ namespace HizliSatisIngenicoApi.Service
                             }
                         }
                     }
-                    break;
+                    var declined = HandleErrorCode<bool>("FP3_Payment", ret);
+                    declined.ErrorMessage += customerName;
+                    return declined;
             }
             
             // ret holds the code of the last device step that ran (payment, a print step, or
@@ -1039,6 +1045,12 @@ namespace HizliSatisIngenicoApi.Service
                 }
             } while (headerCreateAgain);
 
+            // In batch mode the lines are only queued, so there is no device total to compare.
+            if (Mode == Modes.BatchMode)
+            {
+                return HandleErrorCode<bool>("", 0);
+            }
+
             uint ret = 0;
             ST_TICKET stTicket = new ST_TICKET();
             ST_INVIOCE_INFO ST_TICKET_INVOICE = new ST_INVIOCE_INFO();
@@ -1059,17 +1071,17 @@ namespace HizliSatisIngenicoApi.Service
             // The gap between the line totals and the device total is settled with one
             // receipt-wide adjustment. For example, lines summing to 100.00 against a device total
             // of 99.98 give +0.02, sent as a 2-cent increase. A device total of 100.05 gives
-            // -0.05, sent as a 5-cent decrease.
+            // -0.05, sent as a 5-cent decrease. The adjustment's result is returned.
             decimal srcAmount = Math.Round(total - amounts, 2);
             if (srcAmount != 0)
             {
                 if (!(srcAmount < 0))
                 {
-                    VoucherAmountIncrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "Artırım");
+                    return VoucherAmountIncrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "Artırım");
                 }
                 else
                 {
-                    VoucherAmountDecrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "İndirim");
+                    return VoucherAmountDecrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "İndirim");
                 }
             }
             return new MethodResult<bool>
@@ -1140,8 +1152,8 @@ namespace HizliSatisIngenicoApi.Service
             ConvertStringToHexArray(dateStrings, ref invoiceInfo.date, 3);
             System.Array.Reverse(invoiceInfo.date);
 
-            // In batch mode only the invoice data and the invoice header are queued. The lines are
-            // not queued here.
+            // In batch mode the invoice data and the invoice header are queued, and then the lines
+            // through SendVoucher.
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
@@ -1187,18 +1199,14 @@ namespace HizliSatisIngenicoApi.Service
                 if (ret == 0 || ret == 0x81E)
                 {
                     // The nested SendVoucher sells the lines on this handle, because StartTicket
-                    // skips FP3_Start while a handle is active. The result returned here is built
-                    // from the header code, so 0x81E reports a failure.
-                    SendVoucher(new ReceiptDto { Lines = receipt.Lines });
-                    return HandleErrorCode<bool>("", ret);
+                    // skips FP3_Start while a handle is active. Its result is returned, so a
+                    // refused line fails the invoice and 0x81E does not.
+                    return SendVoucher(new ReceiptDto { Lines = receipt.Lines });
                 }
                 return HandleErrorCode<bool>("FP3_TicketHeader", ret);
             }
 
-            return new MethodResult<bool>
-            {
-                Success = true
-            };
+            return SendVoucher(new ReceiptDto { Lines = receipt.Lines });
         }
 
         public static void ConvertStringToHexArray(string s, ref byte[] Out_byteArr, int byteArrLen)
@@ -1296,7 +1304,7 @@ namespace HizliSatisIngenicoApi.Service
 
                     // On code 0x81D the current ticket is closed and the sale is retried. If the
                     // close succeeds, the handle is reset and the next pass starts a new ticket.
-                    // If the close fails, the handle stays and the same ticket is retried.
+                    // If the close fails, the handle stays and the 0x81D is returned.
                     if (ret == 0x81D)
                     {
                         ClearTransactionUniqueId(CurrentInterface);
@@ -1306,7 +1314,7 @@ namespace HizliSatisIngenicoApi.Service
                         {
                             DeleteTrxHandles(CurrentInterface, hTrx);
                         }
-                        error = true;
+                        error = ret2 == 0;
                     }
                 } while (error);
 
@@ -1328,8 +1336,8 @@ namespace HizliSatisIngenicoApi.Service
         /// <param name="receipt"> Receipt </param>
         public MethodResult<bool> SendMealVoucher(ReceiptDto receipt)
         {
-            // Opens a meal-voucher ticket and then sells the lines through SendVoucher. In batch
-            // mode only the ticket header is queued.
+            // Opens a meal-voucher ticket and then sells the lines through SendVoucher, whose
+            // result is returned. In batch mode the ticket header and the lines are queued.
             uint ret = 0;
             ulong hTrx = 0;
 
@@ -1362,22 +1370,17 @@ namespace HizliSatisIngenicoApi.Service
                 ret = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TYemekceki, 10_000u);
                 if (ret == 0 || ret == 0x81E)
                 {
-                    // The result comes from the header code. SendVoucher's own result is not
-                    // passed on.
-                    SendVoucher(new ReceiptDto { Lines = receipt.Lines });
-                    return HandleErrorCode<bool>("", ret);
+                    return SendVoucher(new ReceiptDto { Lines = receipt.Lines });
                 }
                 return HandleErrorCode<bool>("FP3_TicketHeader", ret);
             }
-            return new MethodResult<bool>
-            {
-                Success = true
-            };
+            return SendVoucher(new ReceiptDto { Lines = receipt.Lines });
         }
 
         /// <summary>
-        /// Opens a meal-voucher ticket header and then runs SendInvoice on it. SellingInvoice then
-        /// sends the invoice data and a second header of type TInvoice on the same handle.
+        /// Opens a meal-voucher ticket header and then runs SendInvoice on it, whose result is
+        /// returned. SellingInvoice then sends the invoice data and a second header of type
+        /// TInvoice on the same handle.
         /// </summary>
         public MethodResult<bool> SendMealInvoice(ReceiptInvoiceDto receipt)
         {
@@ -1411,21 +1414,17 @@ namespace HizliSatisIngenicoApi.Service
                 ret = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TYemekceki, 10_000u);
                 if (ret == 0 || ret == 0x81E)
                 {
-                    SendInvoice(new ReceiptInvoiceDto
+                    return SendInvoice(new ReceiptInvoiceDto
                     {
                         Lines = receipt.Lines,
                         IdentityNumber =  receipt.IdentityNumber,
                         DocumentNo =  receipt.DocumentNo,
                         DiscountDescription = receipt.DiscountDescription
                     });
-                    return HandleErrorCode<bool>("", ret);
                 }
                 return HandleErrorCode<bool>("FP3_TicketHeader", ret);
             }
-            return new MethodResult<bool>
-            {
-                Success = true
-            };
+            return SendInvoice(receipt);
         }
 
         /// <summary>
@@ -1693,8 +1692,8 @@ namespace HizliSatisIngenicoApi.Service
         public MethodResult<bool> SetTaxDepartments(List<ReceiptDepartmentDto> departments)
         {
             uint ret = 0;
-            // All 12 departments are read in one call and written back together, so only the one
-            // changed entry differs from what the device reported.
+            // All 12 departments are read and written back together, so only the entries in the
+            // list differ from what the device reported.
             ST_DEPARTMENT[] departmentList = new ST_DEPARTMENT[12];
             byte DeptIdx = 0;
             int Records = 0;
@@ -1703,24 +1702,37 @@ namespace HizliSatisIngenicoApi.Service
             {
                 departmentList[i] = new ST_DEPARTMENT();
             }
-            ret = Json_GMPSmartDLL.FP3_GetDepartments_Ex(CurrentInterface, DeptIdx, ref DeptNo, ref Records, ref departmentList, (ushort)(12 - DeptIdx));
+            // The read pages like GetTaxDepartments until all 12 are in, and a failed read stops
+            // before anything is written back.
+            do
+            {
+                ret = Json_GMPSmartDLL.FP3_GetDepartments_Ex(CurrentInterface, DeptIdx, ref DeptNo, ref Records, ref departmentList, (ushort)(12 - DeptIdx));
 
-            // Only the first department in the list is applied. An empty list gives null and
-            // throws at the next line.
-            ReceiptDepartmentDto receiptDepartment = departments.FirstOrDefault();
-            // DepartmentNo is 1-based. A value outside 1 to 12 throws IndexOutOfRangeException.
-            int index = receiptDepartment.DepartmentNo - 1;
-            departmentList[index].u8TaxIndex = receiptDepartment.VatNo;
-            departmentList[index].szDeptName = receiptDepartment.DepartmentName;
-            departmentList[index].iUnitType = (EItemUnitTypes)Enum.Parse(typeof(EItemUnitTypes), "ITEM_NUMBER",true);
-            // Price and limit are stored as unsigned cents. For example, 12.50 becomes 1250, and a
-            // negative value throws OverflowException.
-            departmentList[index].u64Price = Convert.ToUInt64(receiptDepartment.Price * 100m);
-            departmentList[index].iCurrencyType = (ECurrency)Enum.Parse(typeof(ECurrency), "CURRENCY_TL", true);
-            departmentList[index].u64Limit = Convert.ToUInt64(receiptDepartment.Limit * 100m);
-            departmentList[index].bLuchVoucher = Convert.ToByte(0);
-            // All 12 entries are written back with a fixed password argument. Only this call's
-            // code decides the result.
+                if (ret != 0)
+                {
+                    return HandleErrorCode<bool>("FP3_GetDepartments_Ex", ret);
+                }
+
+                DeptIdx += (byte)Records;
+            } while ((12 - DeptIdx) != 0);
+
+            // Every department in the list is applied.
+            foreach (ReceiptDepartmentDto receiptDepartment in departments)
+            {
+                // DepartmentNo is 1-based. A value outside 1 to 12 throws IndexOutOfRangeException.
+                int index = receiptDepartment.DepartmentNo - 1;
+                departmentList[index].u8TaxIndex = receiptDepartment.VatNo;
+                departmentList[index].szDeptName = receiptDepartment.DepartmentName;
+                departmentList[index].iUnitType = (EItemUnitTypes)Enum.Parse(typeof(EItemUnitTypes), "ITEM_NUMBER",true);
+                // Price and limit are stored as unsigned cents. For example, 12.50 becomes 1250,
+                // and a negative value throws OverflowException.
+                departmentList[index].u64Price = Convert.ToUInt64(receiptDepartment.Price * 100m);
+                departmentList[index].iCurrencyType = (ECurrency)Enum.Parse(typeof(ECurrency), "CURRENCY_TL", true);
+                departmentList[index].u64Limit = Convert.ToUInt64(receiptDepartment.Limit * 100m);
+                departmentList[index].bLuchVoucher = Convert.ToByte(0);
+            }
+            // All 12 entries are written back with a fixed password argument, and this call's code
+            // decides the result.
             ret = Json_GMPSmartDLL.FP3_SetDepartments(CurrentInterface, ref departmentList, 12, "0000");
 
             if (ret != 0)

@@ -12,10 +12,10 @@ namespace HizliSatisIngenicoApi.Tests;
 
 public class EndpointTests : RegisterTest
 {
-    private static readonly object Invoice = new
-    {
-        documentNo = "A000123", identityNumber = "12345678901", lines = new[] { Line("ELMA", 10m, 2), Line("PEYNIR", 25m, 1) }
-    };
+    /// <summary> A line of a department the register does not have, which it refuses. </summary>
+    private static readonly object[] RefusedLines = { Line("ELMA", 10m, 1, vatOrder: 13) };
+
+    private static readonly object RefusedInvoice = new { documentNo = "A000124", identityNumber = "12345678901", lines = RefusedLines };
 
     public EndpointTests(WebApplicationFactory<Program> factory) : base(factory)
     {
@@ -46,7 +46,7 @@ public class EndpointTests : RegisterTest
     }
 
     [Fact]
-    public async Task SendInvoice_PrintsAnInvoiceTicketWithTheLines()
+    public async Task SendInvoice_PrintsAnInvoiceTicketWithTheLinesAndFailsOnARefusedLine()
     {
         Assert.True(Success(await Post("SendInvoice", Invoice)));
 
@@ -54,19 +54,25 @@ public class EndpointTests : RegisterTest
         Assert.Contains("FATURA NO: A000123", Printed);
         Assert.Contains("TCKN/VKN: 12345678901", Printed);
         AssertTwoLinesPrinted();
+
+        await Post("CancelVoucher");
+        Assert.False(Success(await Post("SendInvoice", RefusedInvoice)));
     }
 
     [Fact]
-    public async Task SendMealVoucher_PrintsAMealVoucherTicketWithTheLines()
+    public async Task SendMealVoucher_PrintsAMealVoucherTicketWithTheLinesAndFailsOnARefusedLine()
     {
         Assert.True(Success(await Post("SendMealVoucher", TwoLines)));
 
         Assert.Contains("TYemekceki", Printed);
         AssertTwoLinesPrinted();
+
+        await Post("CancelVoucher");
+        Assert.False(Success(await Post("SendMealVoucher", new { lines = RefusedLines })));
     }
 
     [Fact]
-    public async Task SendMealInvoice_PrintsAMealVoucherTicketWithTheInvoiceDataAndTheLines()
+    public async Task SendMealInvoice_PrintsAMealVoucherTicketWithTheInvoiceDataAndTheLinesAndFailsOnARefusedLine()
     {
         Assert.True(Success(await Post("SendMealInvoice", Invoice)));
 
@@ -74,6 +80,9 @@ public class EndpointTests : RegisterTest
         Assert.DoesNotContain("TInvoice", Printed);
         Assert.Contains("FATURA NO: A000123", Printed);
         AssertTwoLinesPrinted();
+
+        await Post("CancelVoucher");
+        Assert.False(Success(await Post("SendMealInvoice", RefusedInvoice)));
     }
 
     [Fact]
@@ -181,17 +190,21 @@ public class EndpointTests : RegisterTest
     }
 
     [Fact]
-    public async Task SetTaxDepartments_ChangesWhatGetTaxDepartmentsListsNext()
+    public async Task SetTaxDepartments_ChangesEachGivenDepartmentAndKeepsTheOthers()
     {
         var department = new { departmentNo = 3, departmentName = "MEYVE", vatNo = 1, price = 12.50m, limit = 1000.75m };
+        var another = new { departmentNo = 5, departmentName = "SEBZE", vatNo = 2, price = 1m, limit = 2m };
 
-        Assert.True(Success(await Post("SetTaxDepartments", new[] { department })));
+        Assert.True(Success(await Post("SetTaxDepartments", new[] { department, another })));
 
-        JsonElement third = (await Post("GetTaxDepartments")).GetProperty("resultValue")[2];
+        JsonElement departments = (await Post("GetTaxDepartments")).GetProperty("resultValue");
+        JsonElement third = departments[2];
         Assert.Equal("MEYVE", third.GetProperty("departmentName").GetString());
         Assert.Equal(1, third.GetProperty("vatNo").GetInt32());
         Assert.Equal(12.50m, third.GetProperty("price").GetDecimal());
         Assert.Equal(1000.75m, third.GetProperty("limit").GetDecimal());
+        Assert.Equal("SEBZE", departments[4].GetProperty("departmentName").GetString());
+        Assert.False(string.IsNullOrEmpty(departments[11].GetProperty("departmentName").GetString()));
     }
 
     [Fact]

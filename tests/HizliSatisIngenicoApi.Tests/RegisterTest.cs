@@ -89,6 +89,12 @@ public abstract class RegisterTest : IAsyncLifetime
     /// <summary> ELMA 2 x 10.00 less 2.00, and PEYNIR 1 x 25.00: 43.00 in all. </summary>
     protected static object TwoLines => new { lines = new[] { Line("ELMA", 10m, 2, 2m), Line("PEYNIR", 25m, 1) } };
 
+    /// <summary> An invoice of ELMA 2 x 10.00 and PEYNIR 1 x 25.00. </summary>
+    protected static readonly object Invoice = new
+    {
+        documentNo = "A000123", identityNumber = "12345678901", lines = new[] { Line("ELMA", 10m, 2), Line("PEYNIR", 25m, 1) }
+    };
+
     protected static object Payment(int paymentType, decimal paymentAmount, int paymentTypeIndex = 0)
     {
         return new { paymentType, paymentAmount, paymentTypeIndex };

@@ -1,18 +1,27 @@
 /*
  * The rules the jobs rest on: the re-pairing retry, SendVoucher's closing adjustment and refused
- * discount, HandleErrorCode's result for a refused call, and CustomerAdvance's own checks.
+ * discount, HandleErrorCode's result for a refused call, CustomerAdvance's own checks, and the
+ * commands that batch mode queues.
  */
+using System.Linq;
+using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
+using HizliSatisIngenicoApi.Enums;
+using HizliSatisIngenicoApi.Service;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace HizliSatisIngenicoApi.Tests;
 
 public class RuleTests : RegisterTest
 {
+    private readonly IngenicoService service;
+
     public RuleTests(WebApplicationFactory<Program> factory) : base(factory)
     {
+        service = factory.Services.GetRequiredService<IngenicoService>();
     }
 
     [Fact]
@@ -78,5 +87,31 @@ public class RuleTests : RegisterTest
         JsonElement open = await Post("CustomerAdvance", new { currentAccount = customer, payment = Payment(0, 100m) });
         Assert.False(Success(open));
         Assert.StartsWith("Aktif bir işlem mevcut", Message(open));
+    }
+
+    [Fact]
+    public async Task BatchMode_QueuesEveryCommandOfTheJobWithItsArguments()
+    {
+        service.CommandBatch.Clear();
+        service.Mode = Modes.BatchMode;
+        try
+        {
+            Assert.True(Success(await Post("SendMealVoucher", TwoLines)));
+            Assert.True(Success(await Post("SendInvoice", Invoice)));
+            Assert.True(Success(await Post("CancelPayment?index=1")));
+        }
+        finally
+        {
+            service.Mode = Modes.DirectMode;
+        }
+
+        // Each command is framed behind 6 bytes of type and length.
+        JsonElement[] queued = service.CommandBatch.Select(c => JsonDocument.Parse(Encoding.UTF8.GetString(c, 6, c.Length - 6)).RootElement).ToArray();
+        Assert.Equal(new[]
+        {
+            "prepare_TicketHeader", "prepare_ItemSale", "prepare_Minus", "prepare_ItemSale",
+            "prepare_SetInvoice", "prepare_TicketHeader", "prepare_ItemSale", "prepare_ItemSale", "prepare_VoidPayment"
+        }, queued.Select(c => c[0].GetString()));
+        Assert.Equal(1, queued.Last()[1].GetInt32());
     }
 }
