@@ -852,7 +852,7 @@ namespace HizliSatisIngenicoApi.Service
                 case ErrorValues.ING_PRN_RET_MEMORY_ERROR:
                     return "Memory Error occurred";
                 case ErrorValues.ING_PRN_RET_BITMAP_FORMAT_ERROR:
-                    return "Memory Error occurred";
+                    return "Bitmap Format Error occurred";
                 case ErrorValues.ING_PRN_RET_NO_CURRENT_OUTPUT:
                     return "Current output is not found.";
                 case ErrorValues.ING_PRN_RET_PRINTER_CLOSED:
@@ -966,7 +966,7 @@ namespace HizliSatisIngenicoApi.Service
                 case ErrorValues.DLL_RETCODE_ERROR_LRC:
                     return "LRC Hatası";
                 case ErrorValues.DLL_RETCODE_REC_EOT_OK:
-                    return "EOT Alınamadı";
+                    return "EOT Alındı";
                 case ErrorValues.DLL_RETCODE_ACK_NOT_RECEIVED:
                     return "ACK Alınamadı";
                 // A busy terminal is reported with its own text, separate from the timeout and
