@@ -281,6 +281,7 @@ public static class StringExtensions
 
         var lbsb = new[] { "", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
         var lbso = new[] { "", "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
+        var lbon = new[] { "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
         var lbnr = new[] { "Quadrillion", "Trillion", "Billion", "Million", "Thousand", "" };
 
         var say = 6;
@@ -300,7 +301,10 @@ public static class StringExtensions
                 x = "Hundred";
             }
 
-            var y = x + lbso[Convert.ToInt32(txt.Substring(i + 1, 1))] + lbsb[Convert.ToInt32(txt.Substring(i + 2, 1))];
+            // A tens digit of 1 takes one word with the units, so 12 gives Twelve.
+            var y = x + (txt.Substring(i + 1, 1) == "1"
+                ? lbon[Convert.ToInt32(txt.Substring(i + 2, 1))]
+                : lbso[Convert.ToInt32(txt.Substring(i + 1, 1))] + lbsb[Convert.ToInt32(txt.Substring(i + 2, 1))]);
 
             if (y != "")
             {
@@ -328,10 +332,12 @@ public static class StringExtensions
 
         if (kurus.Substring(0, 1) != "0")
         {
-            mesaj += lbso[Convert.ToInt32(kurus.Substring(0, 1))];
+            mesaj += kurus.Substring(0, 1) == "1"
+                ? lbon[Convert.ToInt32(kurus.Substring(1, 1))]
+                : lbso[Convert.ToInt32(kurus.Substring(0, 1))];
         }
 
-        if (kurus.Substring(1, 1) != "0")
+        if (kurus.Substring(1, 1) != "0" && kurus.Substring(0, 1) != "1")
         {
             mesaj += lbsb[Convert.ToInt32(kurus.Substring(1, 1))];
         }

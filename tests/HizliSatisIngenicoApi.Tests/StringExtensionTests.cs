@@ -17,6 +17,7 @@ public class StringExtensionTests
         Assert.Equal("125000 ", "1.250,00 ₺".ClearCharacter());
         Assert.Equal("Thousand TwoHundredFifty Turkish Lira SeventyFive Cents", 1250.75m.YaziyaCevir());
         Assert.Equal("Twenty Turkish Lira Zero Cents", 20m.YaziyaCevir());
+        Assert.Equal("Twelve Turkish Lira Fifteen Cents", 12.15m.YaziyaCevir());
         Assert.Equal(2.35m, 2.345m.Round());
         Assert.Equal(-2.35m, (-2.345m).Round());
         Assert.Equal("BCD", "ABCDE".Mid(1, 3));
