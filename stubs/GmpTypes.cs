@@ -149,7 +149,6 @@ public class ST_PASSWORD
 }
 
 public class ST_ECHO { }
-public class ST_LOYALTY_SERVICE_INFO { }
 
 public class ST_GMP_PAIR
 {

@@ -17,7 +17,7 @@ using Microsoft.AspNetCore.Mvc;
 namespace HizliSatisIngenicoApi.Controllers;
 
 /// <summary>
-/// Ingenico Ingegrator
+/// Ingenico Integrator
 /// </summary>
 [Route("methods/[controller]")]
 [ApiController]
@@ -27,10 +27,6 @@ public class IngenicoController : ControllerBase
 
     public IngenicoController(IngenicoService service)
     {
-        // _service is readonly and still null in a new controller, so this guard never returns and
-        // the injected service is always stored.
-        if (_service != null) return;
-
         _service = service;
     }
 
@@ -160,8 +156,6 @@ public class IngenicoController : ControllerBase
     {
         // The service result, including its Success flag, is returned with 200 OK even when the
         // call itself failed.
-        MethodResult<bool> sonuc = _service.GetTicket();
-
-        return Ok(sonuc);
+        return Ok(_service.GetTicket());
     }
 }

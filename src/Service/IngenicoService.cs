@@ -94,7 +94,7 @@ namespace HizliSatisIngenicoApi.Service
         {
             // The driver settings file is expected to sit next to the executing assembly under the
             // name GMP.XML. The status code returned here is not checked.
-            int ret = (int)GMPSmartDLL.SetXmlFilePath(
+            GMPSmartDLL.SetXmlFilePath(
                  Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "GMP.XML"));
 
             // At most 20 interface handles are read. FP3_GetInterfaceHandleList returns how many
@@ -107,7 +107,7 @@ namespace HizliSatisIngenicoApi.Service
             {
                 byte[] pInterfaceId = new byte[64];
                 // Each interface id is read into a 64-byte buffer.
-                int Len = (int)GMPSmartDLL.FP3_GetInterfaceID(HandleListPool[j], pInterfaceId, (uint)pInterfaceId.Length);
+                GMPSmartDLL.FP3_GetInterfaceID(HandleListPool[j], pInterfaceId, (uint)pInterfaceId.Length);
                 // The display string is the handle as eight hex digits, then a dash, then the id
                 // text. For example, handle 0x1A gives "0000001A-" followed by the id.
                 string StrInterfaceId = HandleListPool[j].ToString("X8") + "-" + GMP_Tools.SetEncoding(pInterfaceId);
@@ -138,10 +138,9 @@ namespace HizliSatisIngenicoApi.Service
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
                 // The returned length tells AddIntoCommandBatch how many bytes of the buffer make
                 // up the command.
-                len = GMPSmartDLL.prepare_VoidPayment(dataBuffer, dataBuffer.Length, index);
+                int len = GMPSmartDLL.prepare_VoidPayment(dataBuffer, dataBuffer.Length, index);
 
                 AddIntoCommandBatch("prepare_VoidPayment", PrepareLoadCommand, dataBuffer, len);
 
@@ -163,9 +162,8 @@ namespace HizliSatisIngenicoApi.Service
                 return HandleErrorCode<bool>("FP3_GetTicket", ret);
             }
 
-            ushort TagIndex = index;
             return HandleErrorCode<bool>("prepare_VoidPayment",
-                Json_GMPSmartDLL.FP3_VoidPayment(CurrentInterface, GetTransactionHandle(CurrentInterface), TagIndex, ref stTicket, 100_000u));
+                Json_GMPSmartDLL.FP3_VoidPayment(CurrentInterface, GetTransactionHandle(CurrentInterface), index, ref stTicket, 100_000u));
         }
 
         /// <summary>
@@ -191,16 +189,14 @@ namespace HizliSatisIngenicoApi.Service
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
                 // In batch mode two commands are queued in order: void everything, then close the
                 // ticket.
-                len = GMPSmartDLL.prepare_VoidAll(dataBuffer, dataBuffer.Length);
+                int len = GMPSmartDLL.prepare_VoidAll(dataBuffer, dataBuffer.Length);
                 AddIntoCommandBatch("prepare_VoidAll", PrepareLoadCommand, dataBuffer, len);
 
                 // The buffer is zeroed between the two commands so prepare_Close starts from a
                 // clean buffer and keeps none of the previous bytes.
                 Array.Clear(dataBuffer, 0, dataBuffer.Length);
-                len = 0;
                 len = GMPSmartDLL.prepare_Close(dataBuffer, dataBuffer.Length);
                 AddIntoCommandBatch("prepare_Close", PrepareLoadCommand, dataBuffer, len);
             }
@@ -574,9 +570,6 @@ namespace HizliSatisIngenicoApi.Service
         /// </summary>
         public MethodResult<bool> GetZReport(string password)
         {
-            ST_LOYALTY_SERVICE_INFO[] stOCServiceInfo = new ST_LOYALTY_SERVICE_INFO[32];
-            for (int i = 0; i < stOCServiceInfo.Length; i++)
-                stOCServiceInfo[i] = new ST_LOYALTY_SERVICE_INFO();
             var funcArg = new ST_FUNCTION_PARAMETERS();
 
             // The supervisor password defaults to empty and is replaced only by a non-empty
@@ -587,10 +580,9 @@ namespace HizliSatisIngenicoApi.Service
                 funcArg.Password.supervisor = password;
             }
 
-            uint ret = 0;
             // The Z report call gets a longer wait limit than the other calls. Any nonzero code
             // becomes a failed result.
-            ret = Json_GMPSmartDLL.FP3_FunctionReports(CurrentInterface, (ushort)EZReportType.ZReport, ref funcArg, 120_000u);
+            uint ret = Json_GMPSmartDLL.FP3_FunctionReports(CurrentInterface, (ushort)EZReportType.ZReport, ref funcArg, 120_000u);
             if (ret != 0)
             {
                 return HandleErrorCode<bool>("GetZReport", ret);
@@ -665,10 +657,6 @@ namespace HizliSatisIngenicoApi.Service
             // Currency code 949 is the code used for every payment built in this class.
             ushort CurrencyType = 949;
             ST_PAYMENT_REQUEST[] localPayments = new ST_PAYMENT_REQUEST[1];
-            if (CurrencyType == 0)
-            {
-                CurrencyType = 949;
-            }
 
             // Builds a single cash request and hands it to GetPayment.
             for (int i = 0; i < localPayments.Length; i++)
@@ -689,10 +677,6 @@ namespace HizliSatisIngenicoApi.Service
         {
             ushort CurrencyType = 949;
             ST_PAYMENT_REQUEST[] localPayments = new ST_PAYMENT_REQUEST[1];
-            if (CurrencyType == 0)
-            {
-                CurrencyType = 949;
-            }
 
             for (int i = 0; i < localPayments.Length; i++)
             {
@@ -756,10 +740,6 @@ namespace HizliSatisIngenicoApi.Service
             {
                 localPayments[i] = new ST_PAYMENT_REQUEST();
             }
-            if (CurrencyType == 0)
-            {
-                CurrencyType = 949;
-            }
 
             // Each card request gets a new id from the driver.
             localPayments[0].BankPaymentUniqueId = GenerateUniqueId();
@@ -802,12 +782,6 @@ namespace HizliSatisIngenicoApi.Service
             ushort CurrencyType = 949;
             ST_PAYMENT_REQUEST[] localPayments = new ST_PAYMENT_REQUEST[1];
             // Builds one gift-card request with the subtype chosen on the device.
-            ST_PAYMENT_APPLICATION_INFO ST_PAYMENT_PAY = new ST_PAYMENT_APPLICATION_INFO();
-            if (CurrencyType == 0)
-            {
-                CurrencyType = 949;
-            }
-
             for (int i = 0; i < localPayments.Length; i++)
             {
                 localPayments[i] = new ST_PAYMENT_REQUEST();
@@ -986,7 +960,7 @@ namespace HizliSatisIngenicoApi.Service
             // The driver writes the id into a 17-byte buffer, and that buffer is converted to a
             // string. The driver's return code is not checked.
             byte[] receiptSerialNo = new byte[17];
-            int result = (int)GMPSmartDLL.GenerateUniqueID(receiptSerialNo);
+            GMPSmartDLL.GenerateUniqueID(receiptSerialNo);
             return GMP_Tools.GetStringFromBytes(receiptSerialNo);
         }
 
@@ -1053,7 +1027,6 @@ namespace HizliSatisIngenicoApi.Service
 
             uint ret = 0;
             ST_TICKET stTicket = new ST_TICKET();
-            ST_INVIOCE_INFO ST_TICKET_INVOICE = new ST_INVIOCE_INFO();
 
             // The pre-total makes the device report its own receipt total, which is compared with
             // the caller's line totals.
@@ -1066,13 +1039,12 @@ namespace HizliSatisIngenicoApi.Service
 
             // The device total arrives in cents and is converted to units here.
             decimal stOkcTotalAmount = Convert.ToDecimal(stTicket.TotalReceiptAmount) / 100;
-            decimal amounts = stOkcTotalAmount;
             decimal total = receipt.Lines.Sum(s => s.LineAmount);
             // The gap between the line totals and the device total is settled with one
             // receipt-wide adjustment. For example, lines summing to 100.00 against a device total
             // of 99.98 give +0.02, sent as a 2-cent increase. A device total of 100.05 gives
             // -0.05, sent as a 5-cent decrease. The adjustment's result is returned.
-            decimal srcAmount = Math.Round(total - amounts, 2);
+            decimal srcAmount = Math.Round(total - stOkcTotalAmount, 2);
             if (srcAmount != 0)
             {
                 if (!(srcAmount < 0))
@@ -1115,9 +1087,6 @@ namespace HizliSatisIngenicoApi.Service
                 return sellingInvoiceResult;
             }
 
-            decimal generalDiscount = receipt.Lines.Sum(s => s.DiscountAmount);
-            string generalDiscountDescription = (!string.IsNullOrEmpty(receipt.DiscountDescription)) ? receipt.DiscountDescription : "İndirim";
-
             return new MethodResult<bool>
             {
                 Success = true
@@ -1136,7 +1105,6 @@ namespace HizliSatisIngenicoApi.Service
             // throw.
             string invoiceNo = receipt.DocumentNo;
             string invoiceTaxId = receipt.IdentityNumber;
-            ushort currencyType = 949;
             ulong hTrx = 0;
             invoiceInfo.no = new byte[25];
             ConvertAscToBcdArray(invoiceNo, ref invoiceInfo.no, invoiceInfo.no.Length);
@@ -1150,18 +1118,16 @@ namespace HizliSatisIngenicoApi.Service
             // reversed into year-month-day order.
             string dateStrings = DateTime.Now.Day.ToString().PadLeft(2, '0') + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Year.ToString().Substring(2, 2).PadLeft(2, '0');
             ConvertStringToHexArray(dateStrings, ref invoiceInfo.date, 3);
-            System.Array.Reverse(invoiceInfo.date);
+            Array.Reverse(invoiceInfo.date);
 
             // In batch mode the invoice data and the invoice header are queued, and then the lines
             // through SendVoucher.
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
-                len = Json_GMPSmartDLL.prepare_SetInvoice(dataBuffer, dataBuffer.Length, ref invoiceInfo);
+                int len = Json_GMPSmartDLL.prepare_SetInvoice(dataBuffer, dataBuffer.Length, ref invoiceInfo);
                 AddIntoCommandBatch("prepare_SetInvoice", PrepareLoadCommand, dataBuffer, len);
                 Array.Clear(dataBuffer, 0, dataBuffer.Length);
-                len = 0;
                 len = GMPSmartDLL.prepare_TicketHeader(dataBuffer, dataBuffer.Length, TTicketType.TInvoice);
                 AddIntoCommandBatch("prepare_TicketHeader", PrepareLoadCommand, dataBuffer, len);
             }
@@ -1219,7 +1185,6 @@ namespace HizliSatisIngenicoApi.Service
                 string temp = s.Substring(i * 2, 2);
                 tmp[i] = Convert.ToByte(temp, 16);
             }
-            byteArrLen = tmp.Length;
             Array.Copy(tmp, 0, Out_byteArr, 0, tmp.Length);
 
         }
@@ -1229,7 +1194,6 @@ namespace HizliSatisIngenicoApi.Service
         {
             // The first str.Length bytes of the string's default-encoding bytes are copied as they
             // are. A null string, or one longer than arr, makes the copy throw.
-            arrLen = str.Length;
             Array.Copy(System.Text.Encoding.Default.GetBytes(str), 0, arr, 0, str.Length);
 
         }
@@ -1245,15 +1209,12 @@ namespace HizliSatisIngenicoApi.Service
             // Byte 2 of the decimal's flags word is its scale. For example, 1.250m has scale 3, so
             // the multiplier becomes 1000 and the count sent is 1250 with precision 3. A whole
             // quantity like 2m has scale 0, a multiplier of 1 and a count of 2.
-            int numbersAfterDecimalPoints = System.BitConverter.GetBytes(decimal.GetBits(item.Quantity)[3])[2];
+            int numbersAfterDecimalPoints = BitConverter.GetBytes(decimal.GetBits(item.Quantity)[3])[2];
             int zeroCountForConvert = Convert.ToInt32(("1").PadRight(numbersAfterDecimalPoints + 1, '0'));
-            ushort currencyType = 949;
             ushort AdditionalCurrencyType = 949;
             uint ret = 0;
 
             byte unit = Convert.ToByte(GetUnit(item.UnitName));
-            int numberAfterDecimal = System.BitConverter.GetBytes(decimal.GetBits(item.Quantity)[3])[2];
-            int zeroCount = Convert.ToInt32(("1").PadRight(numberAfterDecimal + 1, '0'));
 
             decimal calculatedAmount = Math.Round(item.Amount, 2);
 
@@ -1265,7 +1226,7 @@ namespace HizliSatisIngenicoApi.Service
             stAddItem.deptIndex = (byte)(item.VatOrder - 1);
             // The amount is rounded to two decimals and sent as unsigned cents. A negative amount
             // throws OverflowException.
-            stAddItem.amount = Convert.ToUInt32((calculatedAmount * 100));
+            stAddItem.amount = Convert.ToUInt32(calculatedAmount * 100);
             stAddItem.currency = AdditionalCurrencyType;
             stAddItem.count = Convert.ToUInt32(item.Quantity * zeroCountForConvert);
             stAddItem.unitType = unit;
@@ -1273,14 +1234,13 @@ namespace HizliSatisIngenicoApi.Service
             stAddItem.name = item.StockName.ClearCharacter();
             stAddItem.barcode = item.Barcode;
 
-            stAddItem.countPrecition = (byte)numberAfterDecimal;
+            stAddItem.countPrecition = (byte)numbersAfterDecimalPoints;
 
             // In batch mode the item sale is only queued, and success is returned.
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
-                len = Json_GMPSmartDLL.prepare_ItemSale(dataBuffer, dataBuffer.Length, ref stAddItem);
+                int len = Json_GMPSmartDLL.prepare_ItemSale(dataBuffer, dataBuffer.Length, ref stAddItem);
                 AddIntoCommandBatch("prepare_ItemSale", PrepareLoadCommand, dataBuffer, len);
             }
             else
@@ -1344,8 +1304,7 @@ namespace HizliSatisIngenicoApi.Service
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
-                len = GMPSmartDLL.prepare_TicketHeader(dataBuffer, dataBuffer.Length, TTicketType.TYemekceki);
+                int len = GMPSmartDLL.prepare_TicketHeader(dataBuffer, dataBuffer.Length, TTicketType.TYemekceki);
                 AddIntoCommandBatch("prepare_TicketHeader", PrepareLoadCommand, dataBuffer, len);
             }
             else
@@ -1390,8 +1349,7 @@ namespace HizliSatisIngenicoApi.Service
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                int len = 0;
-                len = GMPSmartDLL.prepare_TicketHeader(dataBuffer, dataBuffer.Length, TTicketType.TYemekceki);
+                int len = GMPSmartDLL.prepare_TicketHeader(dataBuffer, dataBuffer.Length, TTicketType.TYemekceki);
                 AddIntoCommandBatch("prepare_TicketHeader", PrepareLoadCommand, dataBuffer, len);
             }
             else
@@ -1723,13 +1681,13 @@ namespace HizliSatisIngenicoApi.Service
                 int index = receiptDepartment.DepartmentNo - 1;
                 departmentList[index].u8TaxIndex = receiptDepartment.VatNo;
                 departmentList[index].szDeptName = receiptDepartment.DepartmentName;
-                departmentList[index].iUnitType = (EItemUnitTypes)Enum.Parse(typeof(EItemUnitTypes), "ITEM_NUMBER",true);
+                departmentList[index].iUnitType = EItemUnitTypes.ITEM_NUMBER;
                 // Price and limit are stored as unsigned cents. For example, 12.50 becomes 1250,
                 // and a negative value throws OverflowException.
                 departmentList[index].u64Price = Convert.ToUInt64(receiptDepartment.Price * 100m);
-                departmentList[index].iCurrencyType = (ECurrency)Enum.Parse(typeof(ECurrency), "CURRENCY_TL", true);
+                departmentList[index].iCurrencyType = ECurrency.CURRENCY_TL;
                 departmentList[index].u64Limit = Convert.ToUInt64(receiptDepartment.Limit * 100m);
-                departmentList[index].bLuchVoucher = Convert.ToByte(0);
+                departmentList[index].bLuchVoucher = 0;
             }
             // All 12 entries are written back with a fixed password argument, and this call's code
             // decides the result.
@@ -1784,11 +1742,6 @@ namespace HizliSatisIngenicoApi.Service
             {
                 return HandleErrorCode<bool>("FP3_GetTicket", ret);
             }
-
-            byte[] ECRPairingPassword = new byte[] { 0xff, 0xff, 0xff, 0xff, 0xff, 0xff,
-                                                     0xff, 0xff, 0xff, 0xff, 0xff, 0xff,
-                                                     0xff, 0xff, 0xff, 0xff, 0xff, 0xff,
-                                                     0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
 
             /// Transaction handle created in the driver is associated with the interface handle.
             AddTrxHandles(CurrentInterface, dummyTrxHandle, isBackground);
@@ -1889,7 +1842,6 @@ namespace HizliSatisIngenicoApi.Service
         private uint ReloadTransaction()
         {
             uint reloadRet = 0;
-            uint FuncExecCntr = 0;
             ST_TICKET stTicket = new ST_TICKET();
             ulong hTrx = 0;
             // The option flags are set before the open ticket is read back. A failure there is
@@ -1911,8 +1863,7 @@ namespace HizliSatisIngenicoApi.Service
         private ulong GetDefaultFlags()
         {
             // The same fixed flag value is passed to every FP3_OptionFlags call in this class.
-            ulong setFlag = 7;
-            return setFlag;
+            return 7;
         }
 
         /// <summary>
