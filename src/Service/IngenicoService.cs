@@ -864,10 +864,10 @@ namespace HizliSatisIngenicoApi.Service
                         // fiscal footer, print the user message, print the fiscal footer, then
                         // close.
                         ret = GMPSmartDLL.FP3_PrintTotalsAndPayments(CurrentInterface, GetTransactionHandle(CurrentInterface), 100_000u);
-                        if (ret == 0 || ret == 0x820)
+                        if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                         {
                             ret = GMPSmartDLL.FP3_PrintBeforeMF(CurrentInterface, GetTransactionHandle(CurrentInterface), 100_000u);
-                            if (ret == 0 || ret == 0x820)
+                            if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                             {
                                 ST_USER_MESSAGE[] stUserMessage = new ST_USER_MESSAGE[1];
                                 for (int i = 0; i < stUserMessage.Length; i++)
@@ -882,7 +882,7 @@ namespace HizliSatisIngenicoApi.Service
                                 // cannot stop the footer or the close.
                                 Json_GMPSmartDLL.FP3_PrintUserMessage(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stUserMessage, (ushort)stUserMessage.Length, ref stTicket, 100_000u);
                                 ret = GMPSmartDLL.FP3_PrintMF(CurrentInterface, GetTransactionHandle(CurrentInterface), 100_000u);
-                                if (ret == 0 || ret == 0x820)
+                                if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                                 {
                                     // The unique id is cleared before closing. The active handle
                                     // is reset only if the close returns 0, so a failed close
@@ -902,7 +902,7 @@ namespace HizliSatisIngenicoApi.Service
                 // For card and award payments, error code 0x826 makes the code read the bank and
                 // application error messages from the last payment entry on the ticket, and they
                 // are added to the returned message.
-                case 0x826:
+                case (uint)ErrorValues.APP_ERR_PAYMENT_NOT_SUCCESSFUL_AND_MORE_ERROR_CODE:
                     if (stTicket.totalNumberOfPayments != 0)
                     {
                         if (stTicket.stPayment[0] != null)
@@ -1162,7 +1162,7 @@ namespace HizliSatisIngenicoApi.Service
 
                 // Header codes 0 and 0x81E are both accepted as a reason to sell the lines.
                 ret = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TInvoice, 10_000u);
-                if (ret == 0 || ret == 0x81E)
+                if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_TICKET_HEADER_ALREADY_PRINTED)
                 {
                     // The nested SendVoucher sells the lines on this handle, because StartTicket
                     // skips FP3_Start while a handle is active. Its result is returned, so a
@@ -1265,7 +1265,7 @@ namespace HizliSatisIngenicoApi.Service
                     // On code 0x81D the current ticket is closed and the sale is retried. If the
                     // close succeeds, the handle is reset and the next pass starts a new ticket.
                     // If the close fails, the handle stays and the 0x81D is returned.
-                    if (ret == 0x81D)
+                    if (ret == (uint)ErrorValues.APP_ERR_TICKET_HEADER_NOT_PRINTED)
                     {
                         ClearTransactionUniqueId(CurrentInterface);
                         ulong hTrx = GetTransactionHandle(CurrentInterface);
@@ -1327,7 +1327,7 @@ namespace HizliSatisIngenicoApi.Service
                     }
                 }
                 ret = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TYemekceki, 10_000u);
-                if (ret == 0 || ret == 0x81E)
+                if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_TICKET_HEADER_ALREADY_PRINTED)
                 {
                     return SendVoucher(new ReceiptDto { Lines = receipt.Lines });
                 }
@@ -1370,7 +1370,7 @@ namespace HizliSatisIngenicoApi.Service
                     }
                 }
                 ret = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TYemekceki, 10_000u);
-                if (ret == 0 || ret == 0x81E)
+                if (ret == 0 || ret == (uint)ErrorValues.APP_ERR_TICKET_HEADER_ALREADY_PRINTED)
                 {
                     return SendInvoice(new ReceiptInvoiceDto
                     {
@@ -1467,7 +1467,7 @@ namespace HizliSatisIngenicoApi.Service
                 // Code 0x820 makes the code void and close the ticket the device still holds. ret
                 // keeps 0x820, so the caller still gets an error, and a retry finds no active
                 // handle if the close succeeded.
-                if (ret == 0x820)
+                if (ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                 {
                     OnBnClickedButtonVoidAll();
                 }
@@ -1501,7 +1501,7 @@ namespace HizliSatisIngenicoApi.Service
         {
             // The initial value is what comes back when m_type matches none of the cases in direct
             // mode. In batch mode an unmatched m_type queues nothing and reports success.
-            uint ret = 0xF00B;
+            uint ret = (uint)ErrorValues.DLL_RETCODE_FAIL;
             ST_TICKET stTicket = new ST_TICKET();
 
             if (Mode == Modes.BatchMode)
@@ -1746,7 +1746,7 @@ namespace HizliSatisIngenicoApi.Service
             /// Transaction handle created in the driver is associated with the interface handle.
             AddTrxHandles(CurrentInterface, dummyTrxHandle, isBackground);
 
-            if (ret == 0x820)
+            if (ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
             {
                 ST_TICKET stTicket = new ST_TICKET();
 
@@ -1798,11 +1798,11 @@ namespace HizliSatisIngenicoApi.Service
             // still reflects the original code. For example, a 0x90D followed by a successful
             // restart still returns failure, with the message for code 0.
             string[] errorMessage = GetErrorMessage(errorCode);
-            if (errorCode == 0x90D)
+            if (errorCode == (uint)ErrorValues.APP_ERR_GMP3_TIMEOUT)
             {
                 uint startResult = GMPSmartDLL.FP3_Start(CurrentInterface, ref hTrx, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, TsmSign, (TsmSign == null) ? 0 : TsmSign.Length, null, 0, 10_000u);
                 AddTrxHandles(CurrentInterface, hTrx, isBackground);
-                if (startResult == 0x820)
+                if (startResult == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                 {
                     startResult = ReloadTransaction();
                 }
