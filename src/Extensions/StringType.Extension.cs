@@ -37,11 +37,11 @@ public static class StringExtensions
     /// </summary>
     public static T Clone<T>(this T obj) where T : class
     {
-        var propeties = typeof(T).GetProperties();
+        var properties = typeof(T).GetProperties();
 
         var newObj = Activator.CreateInstance(typeof(T));
 
-        foreach (var prop in propeties.Where(x => x.CanWrite && x.CanRead))
+        foreach (var prop in properties.Where(x => x.CanWrite && x.CanRead))
         {
             var propValue = prop.GetValue(obj, null);
 
@@ -56,11 +56,11 @@ public static class StringExtensions
     /// </summary>
     public static T CloneControl<T>(this T obj) where T : class
     {
-        var propeties = typeof(T).GetProperties();
+        var properties = typeof(T).GetProperties();
 
         var newObj = Activator.CreateInstance(typeof(T));
 
-        foreach (var prop in propeties)
+        foreach (var prop in properties)
         {
             if (prop.CanWrite && prop.Name != "WindowTarget")
             {
@@ -98,9 +98,9 @@ public static class StringExtensions
             return GenericEnum.ToString();
         }
 
-        var attributtes = memberInfo[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
+        var attributes = memberInfo[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
 
-        return attributtes.Length > 0 ? ((DescriptionAttribute)attributtes.ElementAt(0)).Description : GenericEnum.ToString();
+        return attributes.Length > 0 ? ((DescriptionAttribute)attributes.ElementAt(0)).Description : GenericEnum.ToString();
     }
 
     public static string GetCurrencyName(this byte currencyType)
@@ -274,26 +274,26 @@ public static class StringExtensions
     {
         // F2 keeps exactly two fraction digits, and the replace makes the separator a comma
         // whether the culture writes a dot or a comma.
-        var lireknr = amount.ToString("F2").Replace('.', ',');
-        var tam = lireknr[..lireknr.IndexOf(',')];
-        var kurus = lireknr.Substring(lireknr.IndexOf(',') + 1, 2);
+        var amountText = amount.ToString("F2").Replace('.', ',');
+        var tam = amountText[..amountText.IndexOf(',')];
+        var kurus = amountText.Substring(amountText.IndexOf(',') + 1, 2);
         var mesaj = "";
 
-        var lbsb = new[] { "", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
-        var lbso = new[] { "", "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
-        var lbon = new[] { "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
-        var lbnr = new[] { "Quadrillion", "Trillion", "Billion", "Million", "Thousand", "" };
+        var ones = new[] { "", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+        var tens = new[] { "", "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
+        var teens = new[] { "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
+        var scales = new[] { "Quadrillion", "Trillion", "Billion", "Million", "Thousand", "" };
 
-        var say = 6;
-        var txt = tam.PadLeft(say * 3, '0');
-        int uzn;
+        var groupCount = 6;
+        var digits = tam.PadLeft(groupCount * 3, '0');
+        int centsStart;
 
-        for (var i = 0; i < say * 3; i += 3)
+        for (var i = 0; i < groupCount * 3; i += 3)
         {
             var x = "";
-            if (txt.Substring(i, 1) != "0")
+            if (digits.Substring(i, 1) != "0")
             {
-                x += lbsb[Convert.ToInt32(txt.Substring(i, 1))] + "Hundred";
+                x += ones[Convert.ToInt32(digits.Substring(i, 1))] + "Hundred";
             }
 
             if (x == "OneHundred")
@@ -302,13 +302,13 @@ public static class StringExtensions
             }
 
             // A tens digit of 1 takes one word with the units, so 12 gives Twelve.
-            var y = x + (txt.Substring(i + 1, 1) == "1"
-                ? lbon[Convert.ToInt32(txt.Substring(i + 2, 1))]
-                : lbso[Convert.ToInt32(txt.Substring(i + 1, 1))] + lbsb[Convert.ToInt32(txt.Substring(i + 2, 1))]);
+            var y = x + (digits.Substring(i + 1, 1) == "1"
+                ? teens[Convert.ToInt32(digits.Substring(i + 2, 1))]
+                : tens[Convert.ToInt32(digits.Substring(i + 1, 1))] + ones[Convert.ToInt32(digits.Substring(i + 2, 1))]);
 
             if (y != "")
             {
-                y += lbnr[i / 3];
+                y += scales[i / 3];
             }
 
             if (y == "OneThousand")
@@ -326,22 +326,22 @@ public static class StringExtensions
             mesaj += "Turkish Lira ";
         }
 
-        // uzn marks where the cents text begins; if nothing follows it, as for 12.00, the result
-        // ends in Zero Cents.
-        uzn = mesaj.Length;
+        // centsStart marks where the cents text begins; if nothing follows it, as for 12.00, the
+        // result ends in Zero Cents.
+        centsStart = mesaj.Length;
 
         if (kurus.Substring(0, 1) != "0")
         {
             mesaj += kurus.Substring(0, 1) == "1"
-                ? lbon[Convert.ToInt32(kurus.Substring(1, 1))]
-                : lbso[Convert.ToInt32(kurus.Substring(0, 1))];
+                ? teens[Convert.ToInt32(kurus.Substring(1, 1))]
+                : tens[Convert.ToInt32(kurus.Substring(0, 1))];
         }
 
         if (kurus.Substring(1, 1) != "0" && kurus.Substring(0, 1) != "1")
         {
-            mesaj += lbsb[Convert.ToInt32(kurus.Substring(1, 1))];
+            mesaj += ones[Convert.ToInt32(kurus.Substring(1, 1))];
         }
 
-        return (mesaj.Length <= uzn ? mesaj + "Zero Cents" : mesaj + " Cents").Trim();
+        return (mesaj.Length <= centsStart ? mesaj + "Zero Cents" : mesaj + " Cents").Trim();
     }
 }

@@ -172,15 +172,15 @@ namespace HizliSatisIngenicoApi.Service
         /// </summary>
         public MethodResult<bool> CancelVoucher()
         {
-            var result = OnBnClickedButtonVoidAll();
+            var result = VoidAndCloseTicket();
             ClearTransactionUniqueId(CurrentInterface);
             return result;
         }
 
         /// <summary>
-        /// If all payment transactions made so far are completed, the transaction is closed
+        /// Voids the whole open ticket, then closes it
         /// </summary>
-        private MethodResult<bool> OnBnClickedButtonVoidAll()
+        private MethodResult<bool> VoidAndCloseTicket()
         {
             // ret stays 0 on the batch path. The direct path only reaches the final return when
             // both device calls have returned 0.
@@ -539,22 +539,22 @@ namespace HizliSatisIngenicoApi.Service
         public MethodResult<List<int>> GetVatRates()
         {
             // Works the same way as the department paging, but over 8 tax slots. The index
-            // advances by the count written into NumberOfTotalRecords, and the loop ends when it
+            // advances by the count written into recordsReceived, and the loop ends when it
             // reaches exactly 8.
-            int recordsReceived = 0;
-            byte TaxIndex = 0;
             int NumberOfTotalRecords = 0;
+            byte TaxIndex = 0;
+            int recordsReceived = 0;
             ST_TAX_RATE[] stTaxRates = new ST_TAX_RATE[8];
             do
             {
-                uint ret = Json_GMPSmartDLL.FP3_GetTaxRates_Ex(CurrentInterface, TaxIndex, ref recordsReceived, ref NumberOfTotalRecords, ref stTaxRates, (ushort)(8 - TaxIndex));
+                uint ret = Json_GMPSmartDLL.FP3_GetTaxRates_Ex(CurrentInterface, TaxIndex, ref NumberOfTotalRecords, ref recordsReceived, ref stTaxRates, (ushort)(8 - TaxIndex));
 
                 if (ret != 0)
                 {
                     return HandleErrorCode<List<int>>("FP3_GetTaxRates_Ex", ret);
                 }
 
-                TaxIndex += (byte)NumberOfTotalRecords;
+                TaxIndex += (byte)recordsReceived;
             } while ((8 - TaxIndex) != 0);
 
             // Rates are divided by 100 using integer division, so a stored 1800 becomes 18.
@@ -802,7 +802,7 @@ namespace HizliSatisIngenicoApi.Service
         private MethodResult<bool> GetPayment(ST_PAYMENT_REQUEST[] stPaymentRequest, int numberOfPayments)
         {
             ST_TICKET stTicket = new ST_TICKET();
-            string customerName = "";
+            string paymentMessage = "";
 
             if (Mode == Modes.BatchMode)
             {
@@ -823,17 +823,17 @@ namespace HizliSatisIngenicoApi.Service
                 case 0:
                     if (stPaymentRequest[0].numberOfinstallments != 0)
                     {
-                        customerName += "TAKSIT SAYISI : " + stPaymentRequest[0].numberOfinstallments;
+                        paymentMessage += "TAKSIT SAYISI : " + stPaymentRequest[0].numberOfinstallments;
                     }
                     string strTotal;
                     if (stTicket.KasaAvansAmount != 0)
                     {
-                        strTotal = customerName + "KASA AVANS TOTAL: " + formatAmount(stTicket.KasaAvansAmount, ECurrency.CURRENCY_TL);
+                        strTotal = paymentMessage + "KASA AVANS TOTAL: " + formatAmount(stTicket.KasaAvansAmount, ECurrency.CURRENCY_TL);
                         receiptAmount = stTicket.KasaAvansAmount;
                     }
                     else if (stTicket.invoiceAmount != 0)
                     {
-                        strTotal = customerName + "INVOICE TOTAL : " + formatAmount(stTicket.invoiceAmount, ECurrency.CURRENCY_TL);
+                        strTotal = paymentMessage + "INVOICE TOTAL : " + formatAmount(stTicket.invoiceAmount, ECurrency.CURRENCY_TL);
                         receiptAmount = stTicket.invoiceAmount;
                     }
                     else
@@ -841,8 +841,8 @@ namespace HizliSatisIngenicoApi.Service
                         // Ticket type 23 shows the first payment's amount as its total, while
                         // other types show the receipt total.
                         strTotal = (stTicket.ticketType == 23)
-                            ? (customerName + "TOTAL : " + formatAmount(stTicket.stPayment[0].payAmount, ECurrency.CURRENCY_TL))
-                            : (customerName + "TOTAL : " + formatAmount(stTicket.TotalReceiptAmount, ECurrency.CURRENCY_TL));
+                            ? (paymentMessage + "TOTAL : " + formatAmount(stTicket.stPayment[0].payAmount, ECurrency.CURRENCY_TL))
+                            : (paymentMessage + "TOTAL : " + formatAmount(stTicket.TotalReceiptAmount, ECurrency.CURRENCY_TL));
                     }
 
                     string txtRemain = (stTicket.CashBackAmount == 0)
@@ -910,13 +910,13 @@ namespace HizliSatisIngenicoApi.Service
                             if (stPaymentRequest[0].typeOfPayment == (ulong)PaymentType.CARD ||
                                 stPaymentRequest[0].typeOfPayment == (ulong)PaymentType.AWARD)
                             {
-                                customerName = customerName + string.Format("\r\n{0}({1})", stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.ErrorMsg, stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.ErrorCode) +
+                                paymentMessage = paymentMessage + string.Format("\r\n{0}({1})", stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.ErrorMsg, stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.ErrorCode) +
                                                       string.Format("\r\n{0}({1})", stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.AppErrorMsg, stTicket.stPayment[stTicket.totalNumberOfPayments - 1].stBankPayment.stPaymentErrMessage.AppErrorCode);
                             }
                         }
                     }
                     var declined = HandleErrorCode<bool>("FP3_Payment", ret);
-                    declined.ErrorMessage += customerName;
+                    declined.ErrorMessage += paymentMessage;
                     return declined;
             }
             
@@ -975,47 +975,47 @@ namespace HizliSatisIngenicoApi.Service
         /// </summary>
         public MethodResult<bool> SendVoucher(ReceiptDto receipt)
         {
-            // m_no counts the lines sold so far, which is the item number a line's discount
+            // itemNo counts the lines sold so far, which is the item number a line's discount
             // targets. It restarts at 0 whenever the whole line list is resent.
-            ushort m_no = 0;
+            ushort itemNo = 0;
             int tryAgain = 0;
             bool headerCreateAgain;
             do
             {
-                m_no = 0;
+                itemNo = 0;
                 headerCreateAgain = false;
                 foreach (var item in receipt.Lines)
                 {
                     // Each line is sold in order. SalesVoucher opens the ticket on the first line
                     // if no handle is active.
-                    var VatResult = SalesVoucher(item);
-                    if (!VatResult.Success)
+                    var saleResult = SalesVoucher(item);
+                    if (!saleResult.Success)
                     {
                         // This test matches the hex error code. On the first
                         // pairing-required failure Start re-pairs, the foreach is left, and the
                         // do-while sells every line again from the first. A second such failure is
                         // returned to the caller.
-                        if (VatResult.ErrorCode == ((uint)ErrorValues.DLL_RETCODE_PAIRING_REQUIRED).ToString("X4") && tryAgain == 0)
+                        if (saleResult.ErrorCode == ((uint)ErrorValues.DLL_RETCODE_PAIRING_REQUIRED).ToString("X4") && tryAgain == 0)
                         {
                             tryAgain = tryAgain + 1;
                             Start();
                             headerCreateAgain = true;
                             break;
                         }
-                        return VatResult;
+                        return saleResult;
                     }
 
                     // A line without its own description uses the default discount text.
                     string VoucherDescription = (!string.IsNullOrEmpty(item.DiscountDescription)) ? item.DiscountDescription : "İndirim";
                     if (item.DiscountAmount > 0)
                     {
-                        var artisAzaltmaSonuc = ProductAmountDecrease(m_no, Convert.ToInt32(item.DiscountAmount * 100m), VoucherDescription);
+                        var artisAzaltmaSonuc = ProductAmountDecrease(itemNo, Convert.ToInt32(item.DiscountAmount * 100m), VoucherDescription);
                         if (!artisAzaltmaSonuc.Success)
                         {
                             return artisAzaltmaSonuc;
                         }
                     }
-                    m_no = (ushort)(m_no + 1);
+                    itemNo = (ushort)(itemNo + 1);
                 }
             } while (headerCreateAgain);
 
@@ -1044,16 +1044,16 @@ namespace HizliSatisIngenicoApi.Service
             // receipt-wide adjustment. For example, lines summing to 100.00 against a device total
             // of 99.98 give +0.02, sent as a 2-cent increase. A device total of 100.05 gives
             // -0.05, sent as a 5-cent decrease. The adjustment's result is returned.
-            decimal srcAmount = Math.Round(total - stOkcTotalAmount, 2);
-            if (srcAmount != 0)
+            decimal gap = Math.Round(total - stOkcTotalAmount, 2);
+            if (gap != 0)
             {
-                if (!(srcAmount < 0))
+                if (!(gap < 0))
                 {
-                    return VoucherAmountIncrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "Artırım");
+                    return VoucherAmountIncrease(Convert.ToInt32(Math.Round(Math.Abs(gap), 2) * 100m), "Artırım");
                 }
                 else
                 {
-                    return VoucherAmountDecrease(Convert.ToInt32(Math.Round(Math.Abs(srcAmount), 2) * 100m), "İndirim");
+                    return VoucherAmountDecrease(Convert.ToInt32(Math.Round(Math.Abs(gap), 2) * 100m), "İndirim");
                 }
             }
             return new MethodResult<bool>
@@ -1211,7 +1211,7 @@ namespace HizliSatisIngenicoApi.Service
             // quantity like 2m has scale 0, a multiplier of 1 and a count of 2.
             int numbersAfterDecimalPoints = BitConverter.GetBytes(decimal.GetBits(item.Quantity)[3])[2];
             int zeroCountForConvert = Convert.ToInt32(("1").PadRight(numbersAfterDecimalPoints + 1, '0'));
-            ushort AdditionalCurrencyType = 949;
+            ushort currencyType = 949;
             uint ret = 0;
 
             byte unit = Convert.ToByte(GetUnit(item.UnitName));
@@ -1227,7 +1227,7 @@ namespace HizliSatisIngenicoApi.Service
             // The amount is rounded to two decimals and sent as unsigned cents. A negative amount
             // throws OverflowException.
             stAddItem.amount = Convert.ToUInt32(calculatedAmount * 100);
-            stAddItem.currency = AdditionalCurrencyType;
+            stAddItem.currency = currencyType;
             stAddItem.count = Convert.ToUInt32(item.Quantity * zeroCountForConvert);
             stAddItem.unitType = unit;
             stAddItem.pluPriceIndex = 0;
@@ -1469,7 +1469,7 @@ namespace HizliSatisIngenicoApi.Service
                 // handle if the close succeeded.
                 if (ret == (uint)ErrorValues.APP_ERR_ALREADY_DONE)
                 {
-                    OnBnClickedButtonVoidAll();
+                    VoidAndCloseTicket();
                 }
                 else if (ret == 0)
                 {
@@ -1493,38 +1493,39 @@ namespace HizliSatisIngenicoApi.Service
         /// <summary>
         /// Ürünlere ve fişe ekleme azaltma işlemlerinin yapılabileceği fonksiyondur
         /// </summary>
-        /// <param name="m_itemNo"> Silinmiş veya yeni eklenmiş olan itemin no si (65535)Receipt için. </param>
+        /// <param name="itemNo"> Silinmiş veya yeni eklenmiş olan itemin no si (65535)Receipt için. </param>
         /// <param name="changedAmount"> ürün için: Kuruş olarak tutar, Receipt için:yüzde değeri </param>
-        /// <param name="m_type"> Genel artırma, Genel azaltma, Yüzde Artırma, Yüzde Azaltma</param>
+        /// <param name="adjustmentType"> Genel artırma, Genel azaltma, Yüzde Artırma, Yüzde Azaltma</param>
         /// <param name="message"> girilen tutar hakkında bir not düşer Örnek: Günün Kampanya Ürünü... </param>
-        private MethodResult<bool> ItemProc(ushort m_itemNo, int changedAmount, int m_type, string message)
+        private MethodResult<bool> ItemProc(ushort itemNo, int changedAmount, int adjustmentType, string message)
         {
-            // The initial value is what comes back when m_type matches none of the cases in direct
-            // mode. In batch mode an unmatched m_type queues nothing and reports success.
+            // The initial value is what comes back when adjustmentType matches none of the cases in
+            // direct mode. In batch mode an unmatched adjustmentType queues nothing and reports
+            // success.
             uint ret = (uint)ErrorValues.DLL_RETCODE_FAIL;
             ST_TICKET stTicket = new ST_TICKET();
 
             if (Mode == Modes.BatchMode)
             {
                 byte[] dataBuffer = new byte[1024];
-                switch (m_type)
+                switch (adjustmentType)
                 {
                     case 0:
-                        int len = GMPSmartDLL.prepare_Plus(dataBuffer, dataBuffer.Length, changedAmount, m_itemNo);
+                        int len = GMPSmartDLL.prepare_Plus(dataBuffer, dataBuffer.Length, changedAmount, itemNo);
                         AddIntoCommandBatch("prepare_Plus", PrepareLoadCommand, dataBuffer, len);
                         break;
                     case 1:
-                        int len2 = GMPSmartDLL.prepare_Minus(dataBuffer, dataBuffer.Length, changedAmount, m_itemNo);
+                        int len2 = GMPSmartDLL.prepare_Minus(dataBuffer, dataBuffer.Length, changedAmount, itemNo);
                         AddIntoCommandBatch("prepare_Minus", PrepareLoadCommand, dataBuffer, len2);
                         break;
                     case 2:
                         // The percentage cases convert the value to a byte, so values outside 0 to
                         // 255 throw OverflowException.
-                        int len3 = GMPSmartDLL.prepare_Inc(dataBuffer, dataBuffer.Length, Convert.ToByte(changedAmount), m_itemNo);
+                        int len3 = GMPSmartDLL.prepare_Inc(dataBuffer, dataBuffer.Length, Convert.ToByte(changedAmount), itemNo);
                         AddIntoCommandBatch("prepare_Inc", PrepareLoadCommand, dataBuffer, len3);
                         break;
                     case 3:
-                        int len4 = GMPSmartDLL.prepare_Dec(dataBuffer, dataBuffer.Length, Convert.ToByte(changedAmount), m_itemNo);
+                        int len4 = GMPSmartDLL.prepare_Dec(dataBuffer, dataBuffer.Length, Convert.ToByte(changedAmount), itemNo);
                         AddIntoCommandBatch("prepare_Dec", PrepareLoadCommand, dataBuffer, len4);
                         break;
                 }
@@ -1534,21 +1535,21 @@ namespace HizliSatisIngenicoApi.Service
             // Type 0 adds an amount and type 1 subtracts one, both in cents. Type 2 raises by a
             // percentage and type 3 lowers by one. Item number 65535 applies the change to the
             // whole receipt instead of one item.
-            switch (m_type)
+            switch (adjustmentType)
             {
                 case 0:
-                    ret = Json_GMPSmartDLL.FP3_Plus(CurrentInterface, GetTransactionHandle(CurrentInterface), changedAmount, message, ref stTicket, m_itemNo, 100_000u);
+                    ret = Json_GMPSmartDLL.FP3_Plus(CurrentInterface, GetTransactionHandle(CurrentInterface), changedAmount, message, ref stTicket, itemNo, 100_000u);
                     break;
                 case 1:
-                    ret = Json_GMPSmartDLL.FP3_Minus(CurrentInterface, GetTransactionHandle(CurrentInterface), changedAmount, message, ref stTicket, m_itemNo, 100_000u);
+                    ret = Json_GMPSmartDLL.FP3_Minus(CurrentInterface, GetTransactionHandle(CurrentInterface), changedAmount, message, ref stTicket, itemNo, 100_000u);
                     break;
                 case 2:
                     // The percentage calls also pass changedAmount by reference after the item
                     // number.
-                    ret = Json_GMPSmartDLL.FP3_Inc(CurrentInterface, GetTransactionHandle(CurrentInterface), Convert.ToByte(changedAmount), message, ref stTicket, m_itemNo, ref changedAmount, 100_000u);
+                    ret = Json_GMPSmartDLL.FP3_Inc(CurrentInterface, GetTransactionHandle(CurrentInterface), Convert.ToByte(changedAmount), message, ref stTicket, itemNo, ref changedAmount, 100_000u);
                     break;
                 case 3:
-                    ret = Json_GMPSmartDLL.FP3_Dec(CurrentInterface, GetTransactionHandle(CurrentInterface), Convert.ToByte(changedAmount), message, ref stTicket, m_itemNo, ref changedAmount, 100_000u);
+                    ret = Json_GMPSmartDLL.FP3_Dec(CurrentInterface, GetTransactionHandle(CurrentInterface), Convert.ToByte(changedAmount), message, ref stTicket, itemNo, ref changedAmount, 100_000u);
                     break;
             }
           
@@ -1756,7 +1757,7 @@ namespace HizliSatisIngenicoApi.Service
                     ret = Json_GMPSmartDLL.FP3_VoidPayment(CurrentInterface, GetTransactionHandle(CurrentInterface), (ushort)j, ref stTicket, 100_000u);
                 }
 
-                OnBnClickedButtonVoidAll();
+                VoidAndCloseTicket();
             }
 
             return HandleErrorCode<bool>("FP3_GetTicket", ret);
