@@ -490,28 +490,15 @@ namespace HizliSatisIngenicoApi.Service
 
             // The local stDepartments array hides the field of the same name, so the field is not
             // changed here.
-            byte DeptIdx = 0;
-            int Records = 0;
-            int DeptNo = 0;
             ST_DEPARTMENT[] stDepartments = new ST_DEPARTMENT[12];
             for (int i = 0; i < stDepartments.Length; i++)
                 stDepartments[i] = new ST_DEPARTMENT();
-            do
+            uint ret = ReadDepartments(ref stDepartments);
+
+            if (ret != 0)
             {
-                // Reads departments page by page, starting at DeptIdx and asking for the slots
-                // still missing out of 12. For example, a first call that returns 8 records moves
-                // DeptIdx to 8, and the next call asks for 4 starting at index 8. The loop ends
-                // only when DeptIdx reaches exactly 12.
-                uint ret = Json_GMPSmartDLL.FP3_GetDepartments_Ex(CurrentInterface, DeptIdx, ref DeptNo, ref Records, ref stDepartments, (ushort)(12 - DeptIdx));
-
-                if (ret != 0)
-                {
-                    return HandleErrorCode<List<ReceiptDepartmentDto>>("FP3_GetDepartments_Ex", ret);
-                }
-
-                DeptIdx += (byte)Records;
-
-            } while ((12 - DeptIdx) != 0);
+                return HandleErrorCode<List<ReceiptDepartmentDto>>("FP3_GetDepartments_Ex", ret);
+            }
 
             result.ResultValue = new List<ReceiptDepartmentDto>();
 
@@ -530,6 +517,35 @@ namespace HizliSatisIngenicoApi.Service
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Reads all 12 departments into the array and returns the code of the first failed read,
+        /// or 0.
+        /// </summary>
+        private uint ReadDepartments(ref ST_DEPARTMENT[] stDepartments)
+        {
+            byte DeptIdx = 0;
+            int Records = 0;
+            int DeptNo = 0;
+            do
+            {
+                // Reads departments page by page, starting at DeptIdx and asking for the slots
+                // still missing out of 12. For example, a first call that returns 8 records moves
+                // DeptIdx to 8, and the next call asks for 4 starting at index 8. The loop ends
+                // only when DeptIdx reaches exactly 12.
+                uint ret = Json_GMPSmartDLL.FP3_GetDepartments_Ex(CurrentInterface, DeptIdx, ref DeptNo, ref Records, ref stDepartments, (ushort)(12 - DeptIdx));
+
+                if (ret != 0)
+                {
+                    return ret;
+                }
+
+                DeptIdx += (byte)Records;
+
+            } while ((12 - DeptIdx) != 0);
+
+            return 0;
         }
 
         /// <summary>
@@ -1654,26 +1670,17 @@ namespace HizliSatisIngenicoApi.Service
             // All 12 departments are read and written back together, so only the entries in the
             // list differ from what the device reported.
             ST_DEPARTMENT[] departmentList = new ST_DEPARTMENT[12];
-            byte DeptIdx = 0;
-            int Records = 0;
-            int DeptNo = 0;
             for (int i = 0; i < departmentList.Length; i++)
             {
                 departmentList[i] = new ST_DEPARTMENT();
             }
-            // The read pages like GetTaxDepartments until all 12 are in, and a failed read stops
-            // before anything is written back.
-            do
+            // A failed read stops before anything is written back.
+            ret = ReadDepartments(ref departmentList);
+
+            if (ret != 0)
             {
-                ret = Json_GMPSmartDLL.FP3_GetDepartments_Ex(CurrentInterface, DeptIdx, ref DeptNo, ref Records, ref departmentList, (ushort)(12 - DeptIdx));
-
-                if (ret != 0)
-                {
-                    return HandleErrorCode<bool>("FP3_GetDepartments_Ex", ret);
-                }
-
-                DeptIdx += (byte)Records;
-            } while ((12 - DeptIdx) != 0);
+                return HandleErrorCode<bool>("FP3_GetDepartments_Ex", ret);
+            }
 
             // Every department in the list is applied.
             foreach (ReceiptDepartmentDto receiptDepartment in departments)
